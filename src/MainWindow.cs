@@ -666,7 +666,7 @@ namespace Lanvotia
         /// </summary>
         public void sync_aginfo(int custid,int his_id)
         {
-            String postUrl = "https://sync.example/ypapi/ajax_savehis.php";
+            String postUrl = Properties.Settings.Default.sync_url;
             // This is fire-and-forget. The caller gets no result, and failures are only written to
             // the console with no retry.
             var t = new Task(async () =>
@@ -708,7 +708,7 @@ namespace Lanvotia
         private void start_syncworker()
         {
             int last_id = Properties.Settings.Default.last_id;
-            String postUrl = "https://sync.example/ypapi/ajax_savehis.php";
+            String postUrl = Properties.Settings.Default.sync_url;
             var t = new Task(async () =>
             {
                 while (true)

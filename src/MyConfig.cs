@@ -81,8 +81,9 @@ namespace Lanvotia
 
         }
         /// <summary>
-        /// Does the same for the customers database file; the path depends on CurrentDirectory, not
-        /// on the executable's location.
+        /// Does the same for the customers database file and creates its customers and audiogram
+        /// tables when they are absent; the path depends on CurrentDirectory, not on the
+        /// executable's location.
         /// </summary>
         public static void init_customerdb()
         {
@@ -90,7 +91,27 @@ namespace Lanvotia
             string conn = "Data Source =" + System.Environment.CurrentDirectory + "/fitting_customers_v3.db";
             sqlite_conn = new SQLiteConnection(conn);
             sqlite_conn.Open();
+            SQLiteCommand cmd = sqlite_conn.CreateCommand();
+            cmd.CommandText = "CREATE TABLE IF NOT EXISTS customers(id INTEGER PRIMARY KEY AUTOINCREMENT, age TEXT, sex TEXT, addr TEXT, contactphone TEXT, note TEXT, newuser TEXT, illtype INTEGER, illleft TEXT, illright TEXT);"
+                + "CREATE TABLE IF NOT EXISTS audiogram(id INTEGER PRIMARY KEY AUTOINCREMENT, custid INTEGER, str_left TEXT, str_right TEXT, serial_left TEXT, serial_right TEXT, memenv_left TEXT, memenv_right TEXT, param_left TEXT, param_right TEXT, note TEXT, target_left_fig6 TEXT, target_right_fig6 TEXT, date_created INTEGER);";
+            cmd.ExecuteNonQuery();
             sqlite_conn.Close();
+        }
+
+        /// <summary>
+        /// 创建编程器；名称不对时 g_Prog 为空，状态栏显示原因
+        /// </summary>
+        public static void init_progbox(string progbox)
+        {
+            try
+            {
+                g_Prog = new Core2().CreateProgrammer(progbox);
+            }
+            catch (Exception e)
+            {
+                g_Prog = null;
+                MainWindow.pTopWindow.update_statusbar(2, e.Message);
+            }
         }
 
         /// <summary>
