@@ -208,7 +208,11 @@ namespace ARK
         {
             var m = (SimMemory)mem;
             Parameters parms = parameters_of(m.Type);
-            foreach (var kv in m.values) parms[kv.Key].Value = kv.Value;
+            foreach (var kv in m.values)
+            {
+                Parameter p = parms[kv.Key];
+                if (p != null) p.Value = kv.Value;
+            }
         }
 
         public Memory GetControllerMemoryEx(LocationConstants loc, MemoryConstants type, ref Memory last)

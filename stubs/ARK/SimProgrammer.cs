@@ -1,6 +1,6 @@
 // Stand-in for the programmer box and the two hearing aids on it (one a simulated PX 1 M CIC in
-// each ear). Each hearing aid keeps the memory images written or burned to it, and its scratch
-// area, for as long as the programmer object lives.
+// each ear; one whose present is false is not detected). Each hearing aid keeps the memory images
+// written or burned to it, and its scratch area, for as long as the programmer object lives.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -12,6 +12,7 @@ namespace ARK
         internal readonly SimProduct model = new SimProduct("PX 1 M CIC", "SIM-C8", 7, 8);
         internal readonly Dictionary<short, SimMemory> images = new Dictionary<short, SimMemory>();
         internal short active;
+        internal bool present = true;
 
         public SimHearingAid(string serial)
         {
@@ -43,6 +44,8 @@ namespace ARK
 
         public ControllerInfo WhichChip(EarConstants ear, string forcecontroller = "")
         {
+            if (!aid(ear).present)
+                throw new InvalidOperationException("没有检测到助听器");
             return aid(ear).model.ControllerInfo;
         }
 
