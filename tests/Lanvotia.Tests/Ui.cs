@@ -23,6 +23,7 @@ namespace Lanvotia.Tests
             MyConfig.current_userid = 0;
             MyConfig.current_agid = 0;
             MyConfig.arr_Curve_enabled = new bool[4] { false, true, false, true };
+            System.IO.File.Delete("fitting_customers_v3.db");
             MyConfig.init_fittingdb();
             MyConfig.init_customerdb();
             w = new MainWindow();
