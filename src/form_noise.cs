@@ -1,25 +1,20 @@
-using System;
-using System.Windows.Forms;
-
 namespace Lanvotia
 {
-    public class form_noise : Form
+    /// <summary>
+    /// 反馈与噪音
+    /// </summary>
+    public class form_noise : form_fitdialog
     {
         public form_noise()
         {
             InitializeComponent();
+            add_params(30, "noisereduction", "feedback");
         }
 
         private void InitializeComponent()
         {
-            this.SuspendLayout();
-            // 
-            // form_noise
-            // 
-            this.ClientSize = new System.Drawing.Size(800, 450);
             this.Name = "form_noise";
-            this.Text = "降噪";
-            this.ResumeLayout(false);
+            this.Text = "反馈与噪音";
         }
     }
 }

@@ -1,25 +1,20 @@
-using System;
-using System.Windows.Forms;
-
 namespace Lanvotia
 {
-    public class form_tinnitus : Form
+    /// <summary>
+    /// 耳鸣抑制功能
+    /// </summary>
+    public class form_tinnitus : form_fitdialog
     {
         public form_tinnitus()
         {
             InitializeComponent();
+            add_params(30, "tinnitus", "tinnituslevel");
         }
 
         private void InitializeComponent()
         {
-            this.SuspendLayout();
-            // 
-            // form_tinnitus
-            // 
-            this.ClientSize = new System.Drawing.Size(800, 450);
             this.Name = "form_tinnitus";
-            this.Text = "耳鸣";
-            this.ResumeLayout(false);
+            this.Text = "耳鸣抑制功能";
         }
     }
 }

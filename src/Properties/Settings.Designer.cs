@@ -19,39 +19,30 @@ namespace Lanvotia.Properties {
             }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public int def_libid {
             get {
                 return ((int)(this["def_libid"]));
             }
-            set {
-                this["def_libid"] = value;
-            }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public int def_prodid {
             get {
                 return ((int)(this["def_prodid"]));
             }
-            set {
-                this["def_prodid"] = value;
-            }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Sim programmer")]
         public string progbox {
             get {
                 return ((string)(this["progbox"]));
-            }
-            set {
-                this["progbox"] = value;
             }
         }
 
@@ -103,15 +94,12 @@ namespace Lanvotia.Properties {
             }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("https://sync.example/ypapi/ajax_savehis.php")]
         public string sync_url {
             get {
                 return ((string)(this["sync_url"]));
-            }
-            set {
-                this["sync_url"] = value;
             }
         }
     }

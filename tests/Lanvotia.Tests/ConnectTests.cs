@@ -89,7 +89,7 @@ namespace Lanvotia.Tests
             Assert.False(field<Button>(w, "btn_burncurrent1").Enabled);
             f.Dispose();
 
-            Properties.Settings.Default.progbox = "no such box";
+            Properties.Settings.Default["progbox"] = "no such box";
             MainWindow w2 = new MainWindow();
             try
             {
@@ -105,7 +105,7 @@ namespace Lanvotia.Tests
             }
             finally
             {
-                Properties.Settings.Default.progbox = "Sim programmer";
+                Properties.Settings.Default["progbox"] = "Sim programmer";
                 w2.Dispose();
             }
         }
