@@ -784,6 +784,7 @@ namespace Lanvotia
         {
             if (m_LastOp != OP_STATE.OP_INIT)
                 return;
+            take_in_hand(mem_idx);
             Trace.Assert(g_Prog != null);
             ARK.Memory last_mem = null;
             if (m_LastWritten[mem_idx] != null)
@@ -828,6 +829,7 @@ namespace Lanvotia
         {
             if (m_LastOp != OP_STATE.OP_INIT)
                 return;
+            take_in_hand(mem_idx);
             Trace.Assert(g_Prog != null);
             ARK.Memory last_mem0 = null;
 
