@@ -23,6 +23,7 @@ namespace Lanvotia.Tests
             MyConfig.current_userid = 0;
             MyConfig.current_agid = 0;
             MyConfig.arr_Curve_enabled = new bool[4] { false, true, false, true };
+            Properties.Settings.Default["sync_url"] = "http://127.0.0.1:9/ypapi/ajax_savehis.php";
             System.IO.File.Delete("fitting_customers_v3.db");
             MyConfig.init_fittingdb();
             MyConfig.init_customerdb();
@@ -34,7 +35,7 @@ namespace Lanvotia.Tests
         /// <summary>
         /// Disposed, not closed: closing cancels the upload worker's token for the whole process.
         /// </summary>
-        public void Dispose()
+        public virtual void Dispose()
         {
             w.Dispose();
         }
