@@ -17,16 +17,20 @@ namespace Lanvotia.Tests
     /// </summary>
     public class SyncTests : UiTest
     {
-        private readonly int port;
         private HttpListener server;
 
         public SyncTests()
         {
+            File.Delete(SyncServer.Program.RecordFile);
+            start_server();
+        }
+
+        private void start_server()
+        {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
-            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            File.Delete(SyncServer.Program.RecordFile);
             server = SyncServer.Program.start(port);
             Properties.Settings.Default["sync_url"] = "http://127.0.0.1:" + port + "/ypapi/ajax_savehis.php";
         }
@@ -122,7 +126,7 @@ namespace Lanvotia.Tests
                 Thread.Sleep(1000);
                 Assert.Equal(2, Properties.Settings.Default.last_id);
 
-                server = SyncServer.Program.start(port);
+                start_server();
                 new MainWindow().Show();
                 Assert.Equal(4, wait_last_id(4));
                 Assert.Equal(new[] { "2", "3" }, received(2).Select(r => (string)r["agid"]));
