@@ -84,7 +84,7 @@ namespace Lanvotia
                     break;
                 Parameter p = g_Prod.IntParameters[hp.name];
                 if (p != null)
-                    p.Value = (int)hp.param_value;
+                    p.Value = hp.param_value;
             }
             mem_in_hand = memidx;
         }

@@ -99,6 +99,16 @@ namespace Lanvotia
         }
 
         /// <summary>
+        /// 打开当前目录下的用户数据库
+        /// </summary>
+        public static SQLiteConnection open_customerdb()
+        {
+            SQLiteConnection conn = new SQLiteConnection("Data Source =" + System.Environment.CurrentDirectory + "/fitting_customers_v3.db");
+            conn.Open();
+            return conn;
+        }
+
+        /// <summary>
         /// 创建编程器；名称不对时 g_Prog 为空，状态栏显示原因
         /// </summary>
         public static void init_progbox(string progbox)

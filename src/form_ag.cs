@@ -39,18 +39,11 @@ namespace Lanvotia
             dgv.Rows[2].HeaderCell.Value = "不适阈";
         }
 
-        private static SQLiteConnection open_db()
-        {
-            SQLiteConnection conn = new SQLiteConnection("Data Source =" + System.Environment.CurrentDirectory + "/fitting_customers_v3.db");
-            conn.Open();
-            return conn;
-        }
-
         private void form_ag_Load(object sender, EventArgs e)
         {
             if (agid > 0)
             {
-                using (SQLiteConnection conn = open_db())
+                using (SQLiteConnection conn = MyConfig.open_customerdb())
                 {
                     SQLiteCommand cmd = conn.CreateCommand();
                     cmd.CommandText = "select str_left, str_right, memenv_left, memenv_right from audiogram where id=@id";
@@ -123,7 +116,7 @@ namespace Lanvotia
                 MainWindow.pTopWindow.update_statusbar(2, "请先选择用户");
                 return;
             }
-            using (SQLiteConnection conn = open_db())
+            using (SQLiteConnection conn = MyConfig.open_customerdb())
             {
                 SQLiteCommand cmd = conn.CreateCommand();
                 if (agid == 0)

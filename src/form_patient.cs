@@ -46,16 +46,9 @@ namespace Lanvotia
                 load_aglist();
         }
 
-        private static SQLiteConnection open_db()
-        {
-            SQLiteConnection conn = new SQLiteConnection("Data Source =" + System.Environment.CurrentDirectory + "/fitting_customers_v3.db");
-            conn.Open();
-            return conn;
-        }
-
         private void load_customers()
         {
-            using (SQLiteConnection conn = open_db())
+            using (SQLiteConnection conn = MyConfig.open_customerdb())
             {
                 SQLiteDataAdapter adapter = new SQLiteDataAdapter("select id as 编号, age as 年龄, sex as 性别, addr as 地址, contactphone as 联系电话, note as 备注, newuser as 新用户, illtype as 听损类型, illleft as 左耳, illright as 右耳 from customers order by id", conn);
                 DataTable table = new DataTable();
@@ -67,7 +60,7 @@ namespace Lanvotia
         private void load_aglist()
         {
             list_ag.Items.Clear();
-            using (SQLiteConnection conn = open_db())
+            using (SQLiteConnection conn = MyConfig.open_customerdb())
             {
                 SQLiteCommand cmd = conn.CreateCommand();
                 cmd.CommandText = "select id, date_created from audiogram where custid=@custid order by id";
@@ -95,7 +88,7 @@ namespace Lanvotia
                 MainWindow.pTopWindow.update_statusbar(2, "请输入联系电话");
                 return;
             }
-            using (SQLiteConnection conn = open_db())
+            using (SQLiteConnection conn = MyConfig.open_customerdb())
             {
                 SQLiteCommand cmd = conn.CreateCommand();
                 if (id == 0)

@@ -67,9 +67,8 @@ namespace Lanvotia
             }
             HA3000 left = MyConfig.m_ear[0], right = MyConfig.m_ear[1];
             int agid = MyConfig.current_agid;
-            using (SQLiteConnection conn = new SQLiteConnection("Data Source =" + System.Environment.CurrentDirectory + "/fitting_customers_v3.db"))
+            using (SQLiteConnection conn = MyConfig.open_customerdb())
             {
-                conn.Open();
                 SQLiteCommand cmd = conn.CreateCommand();
                 if (agid == 0)
                     cmd.CommandText = "insert into audiogram(custid, str_left, str_right, serial_left, serial_right, memenv_left, memenv_right, param_left, param_right, note, target_left_fig6, target_right_fig6, date_created) values(@custid, @str_left, @str_right, @serial_left, @serial_right, @memenv_left, @memenv_right, @param_left, @param_right, @note, @target_left_fig6, @target_right_fig6, @date_created); select last_insert_rowid();";

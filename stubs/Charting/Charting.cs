@@ -178,7 +178,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             hi = axis.Maximum;
             double step = axis.Interval > 0 ? axis.Interval : 10;
             if (double.IsNaN(lo))
-                lo = values.Count == 0 ? 0 : Math.Floor(Math.Min(from_zero ? 0 : values.Min(), values.Min()) / step) * step;
+                lo = values.Count == 0 ? 0 : Math.Floor(Math.Min(from_zero ? 0 : double.MaxValue, values.Min()) / step) * step;
             if (double.IsNaN(hi))
                 hi = values.Count == 0 ? lo + step : Math.Ceiling(values.Max() / step) * step;
             if (hi <= lo)
