@@ -15,11 +15,6 @@ namespace Lanvotia.Tests
             return f;
         }
 
-        private static object aid(int earid)
-        {
-            return ((Array)field<object>(typeof(MyConfig).GetField("g_Prog").GetValue(null), "aids")).GetValue(earid);
-        }
-
         [Fact]
         public void detect_connects_each_ear_and_enables_its_top_panel()
         {

@@ -42,8 +42,7 @@ namespace Lanvotia.Tests
             Assert.Equal(2, MyConfig.current_memidx);
             Assert.Equal(110, y(right_chart, 1, 0));
             Assert.Equal(90, y(left_chart, 1, 0));
-            object aid = ((Array)field<object>(typeof(MyConfig).GetField("g_Prog").GetValue(null), "aids")).GetValue(1);
-            Assert.Equal((short)2, field<short>(aid, "active"));
+            Assert.Equal((short)2, field<short>(aid(1), "active"));
         }
 
         [Fact]

@@ -45,6 +45,14 @@ namespace Lanvotia.Tests
             return (T)o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
+        /// <summary>
+        /// The stand-in programmer's hearing aid in that ear.
+        /// </summary>
+        protected static object aid(int earid)
+        {
+            return ((Array)field<object>(typeof(MyConfig).GetField("g_Prog").GetValue(null), "aids")).GetValue(earid);
+        }
+
         protected static void click(object form, string button)
         {
             field<Button>(form, button).PerformClick();
