@@ -36,7 +36,8 @@ namespace SyncServer
                     HttpListenerContext ctx;
                     try { ctx = listener.GetContext(); }
                     catch (Exception) { return; }
-                    answer(ctx);
+                    try { answer(ctx); }
+                    catch (Exception) when (!listener.IsListening) { return; }
                 }
             });
             t.IsBackground = true;
