@@ -128,6 +128,7 @@ namespace Lanvotia
                 return;
             DataGridViewCellCollection cells = dgv_customers.CurrentRow.Cells;
             MyConfig.current_userid = Convert.ToInt32(cells[0].Value);
+            MyConfig.current_agid = 0;
             tb_age.Text = cells[1].Value.ToString();
             cb_sex.Text = cells[2].Value.ToString();
             tb_addr.Text = cells[3].Value.ToString();

@@ -100,6 +100,12 @@ namespace Lanvotia.Tests
             enter(ag, "dgv_ag1", 0, 6, "45");
             click(ag, "btn_save");
             Assert.Equal(agid, MyConfig.current_agid);
+
+            click(w, "btnYhgl");
+            DataGridView dgv = field<DataGridView>(page(), "dgv_customers");
+            dgv.CurrentCell = dgv.Rows[0].Cells[0];
+            click(page(), "btn_choose");
+            Assert.Equal(0, MyConfig.current_agid);
         }
 
         [Fact]

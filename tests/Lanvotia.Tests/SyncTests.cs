@@ -111,7 +111,7 @@ namespace Lanvotia.Tests
         }
 
         [Fact]
-        public void the_worker_uploads_from_last_id_on_and_stops_at_the_first_failure()
+        public void a_new_install_uploads_each_record_once_and_stops_at_the_first_failure()
         {
             int saved = Properties.Settings.Default.last_id;
             try
@@ -121,15 +121,15 @@ namespace Lanvotia.Tests
                     sql("insert into audiogram(custid, date_created) values(@p0, 1700000000); select last_insert_rowid();", custid);
 
                 server.Stop();
-                Properties.Settings.Default.last_id = 2;
+                Properties.Settings.Default.last_id = Convert.ToInt32(Properties.Settings.Default.Properties["last_id"].DefaultValue);
                 new MainWindow().Show();
                 Thread.Sleep(1000);
-                Assert.Equal(2, Properties.Settings.Default.last_id);
+                Assert.Equal(1, Properties.Settings.Default.last_id);
 
                 start_server();
                 new MainWindow().Show();
                 Assert.Equal(4, wait_last_id(4));
-                Assert.Equal(new[] { "2", "3" }, received(2).Select(r => (string)r["agid"]));
+                Assert.Equal(new[] { "1", "2", "3" }, received(3).Select(r => (string)r["agid"]));
             }
             finally
             {
