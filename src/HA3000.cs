@@ -469,6 +469,7 @@ namespace Lanvotia
             }
             MyConfig.m_ear[0].m_LastOp = OP_STATE.OP_CLOSE;
             MyConfig.m_ear[1].m_LastOp = OP_STATE.OP_CLOSE;
+            MyConfig.m_ear[0].disp_lastop = MyConfig.m_ear[1].disp_lastop = "未连接";
         }
 
         /// <summary>

@@ -537,6 +537,7 @@ namespace Lanvotia
 
             // 在两个BOX之间进行切换
             cb_memory0.SelectedIndex = MyConfig.current_memidx;
+            cb_memory1.SelectedIndex = MyConfig.current_memidx;
             
             // 更新两耳的程序
             MyConfig.m_ear[1].restoreparam_from_cache(MyConfig.current_memidx);

@@ -685,6 +685,7 @@ namespace Lanvotia
             this.tbl_ear0.ColumnStyles.Add(new ColumnStyle());
             this.tbl_ear0.ColumnStyles.Add(new ColumnStyle());
             this.tbl_ear0.Dock = DockStyle.Fill;
+            this.tbl_ear0.AutoScroll = true;
             this.tbl_ear0.Location = new System.Drawing.Point(0, 0);
             this.tbl_ear0.Name = "tbl_ear0";
             this.tbl_ear0.RowCount = 8;
@@ -713,6 +714,7 @@ namespace Lanvotia
             this.tbl_ear1.ColumnStyles.Add(new ColumnStyle());
             this.tbl_ear1.ColumnStyles.Add(new ColumnStyle());
             this.tbl_ear1.Dock = DockStyle.Fill;
+            this.tbl_ear1.AutoScroll = true;
             this.tbl_ear1.Location = new System.Drawing.Point(0, 0);
             this.tbl_ear1.Name = "tbl_ear1";
             this.tbl_ear1.RowCount = 8;

@@ -77,6 +77,7 @@ namespace ARK
         public void SwitchToMemory(EarConstants ear, short memoryno)
         {
             aid(ear).active = memoryno;
+            System.Diagnostics.Trace.WriteLine("SwitchToMemory " + ear + " " + memoryno);
         }
     }
 }

@@ -30,6 +30,7 @@ namespace Lanvotia.Tests
 
             click(f, "btn_detect0");
             Assert.Contains("SIM-L-0001", field<Label>(f, "label_info0").Text);
+            Assert.Contains("未连接", field<Label>(f, "label_info1").Text);
             Assert.True(field<ComboBox>(w, "cb_memory0").Enabled && field<Button>(w, "btn_burncurrent0").Enabled);
             f.Dispose();
         }

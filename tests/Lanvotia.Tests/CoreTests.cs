@@ -43,6 +43,10 @@ namespace Lanvotia.Tests
             Assert.Equal(110, y(right_chart, 1, 0));
             Assert.Equal(90, y(left_chart, 1, 0));
             Assert.Equal((short)2, field<short>(aid(1), "active"));
+
+            field<ComboBox>(w, "cb_memory0").SelectedIndex = 4;
+            Assert.Equal(4, field<ComboBox>(w, "cb_memory1").SelectedIndex);
+            Assert.Equal((short)4, field<short>(aid(1), "active"));
         }
 
         [Fact]
