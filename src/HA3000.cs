@@ -1121,8 +1121,8 @@ namespace Lanvotia
             llgain_min = pParam_llgain.Min;
             llgain_max = pParam_llgain.Max; 
             double EPSILON = 10000000;
-            long llinpwr_optimized_val = 0;
-            long hlgain_optimized_val = 0;
+            long llinpwr_optimized_val = pParam_hlgain.Value;
+            long hlgain_optimized_val = pParam_llgain.Value;
 
             // The knee spacing uth - lth stays fixed while the gains vary. Compression ratio =
             // delta / (delta + hlgain - llgain). For example, delta 30, hlgain 10 and llgain 25
@@ -1151,23 +1151,20 @@ namespace Lanvotia
                     double loss = calc_freq_loss(freq, target_idx);
  
                     double diff = loss;
-                    // Within one high-gain value, the scan stops at the first low-gain step whose
-                    // loss is not lower than the best so far. Each ratio search therefore ends at
-                    // the first local minimum.
+                    // Every combination that passes the checks is compared with the best so far.
                     if (diff < EPSILON)
                     {
                         EPSILON = diff;
                         llinpwr_optimized_val = i;
                         hlgain_optimized_val = j;
                     }
-                    else break;
                 }
                
             }
 
           
             // Writes back the best pair found. If no combination passed the checks, both
-            // parameters are set to 0.
+            // parameters get back the values they had before the search.
             pParam_hlgain.Value = (int)llinpwr_optimized_val;
             pParam_llgain.Value =(int)hlgain_optimized_val;
 

@@ -121,6 +121,15 @@ namespace Lanvotia
             btn_setting.Image = Properties.Resources.icon6;
             btn_summary.Image = Properties.Resources.icon4;
             btnYcyp.Image = Properties.Resources.icon7;
+
+            m_btnConnectClick = true;
+            m_btnUserClick = false;
+            m_btnZdypClick = false;
+            m_btnJbypClick = false;
+            m_btnXxypClick = false;
+            m_btnGxszClick = false;
+            m_btnWcypClick = false;
+            m_btnYcypClick = false;
             openChildForm(new form_halist());
         }
 
@@ -740,11 +749,11 @@ namespace Lanvotia
                             Console.WriteLine(responseBody);
                             // This line is reached only after a 2xx response, because
                             // EnsureSuccessStatusCode throws otherwise. Saving after every upload
-                            // lets the next launch resume from the same position. For example,
-                            // with audiogram ids 5 and 6 and last_id 5, record 5 is sent and
-                            // last_id becomes 6, then record 6 is sent and last_id becomes 7, and
-                            // the empty query ends the loop.
-                            Properties.Settings.Default.last_id++;
+                            // lets the next launch resume from the same position. last_id moves
+                            // past the record just sent. For example, with audiogram ids 5 and 7
+                            // and last_id 5, record 5 is sent and last_id becomes 6, then record 7
+                            // is sent and last_id becomes 8, and the empty query ends the loop.
+                            Properties.Settings.Default.last_id = (int)Newtonsoft.Json.Linq.JArray.Parse(strHttpContext)[0]["agid"] + 1;
                             Properties.Settings.Default.Save();
 
 

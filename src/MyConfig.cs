@@ -467,7 +467,8 @@ namespace Lanvotia
             the_chart.ChartAreas["ChartArea1"].AxisX.MajorGrid.LineDashStyle = ChartDashStyle.Dot;
 
 
-            // The gain view's Y maximum is 100 rather than 150, and no UCL series is drawn.
+            // The gain view's Y maximum is 100 rather than 150, and the UCL series is emptied.
+            the_chart.Series[7].Points.Clear();
             the_chart.ChartAreas["ChartArea1"].AxisY.Maximum = 100;
             the_chart.ChartAreas["ChartArea1"].AxisY.Title = "dB";
             the_chart.ChartAreas["ChartArea1"].AxisY.Interval = 10;

@@ -179,10 +179,13 @@ namespace Lanvotia
             if (s == "chk_80db") i = 2;
             if (i < 0) return;
             MyConfig.arr_Curve_enabled[i] = cb.Checked;
-            // If every curve is switched off, the medium curve is turned back on in MyConfig so at
-            // least one stays enabled.
+            // If every curve is switched off, the medium curve and its checkbox are turned back on
+            // so at least one stays enabled.
             if (MyConfig.arr_Curve_enabled[0] == false && MyConfig.arr_Curve_enabled[1] == false && MyConfig.arr_Curve_enabled[2] == false)
+            {
                 MyConfig.arr_Curve_enabled[1] = true;
+                chk_65db.Checked = true;
+            }
 
             // Series j and j + 4 belong to the same input level and are toggled together. Series 3
             // and 7 are never touched here.

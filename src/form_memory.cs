@@ -219,7 +219,7 @@ namespace Lanvotia
                     ":程序",
                     this.dst_mem_idx
                 });
-                if(MessageBox.Show(message) == DialogResult.OK)
+                if(MessageBox.Show(message, "", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     // The length comes from the source, so the destination array must be at least
                     // as long.

@@ -111,14 +111,15 @@ namespace Lanvotia.Tests
         }
 
         [Fact]
-        public void a_new_install_uploads_each_record_once_and_stops_at_the_first_failure()
+        public void a_new_install_uploads_each_record_once_past_a_gap_in_the_ids_and_stops_at_the_first_failure()
         {
             int saved = Properties.Settings.Default.last_id;
             try
             {
                 int custid = sql("insert into customers(contactphone) values('1'); select last_insert_rowid();");
-                for (int i = 0; i < 3; i++)
+                for (int i = 0; i < 4; i++)
                     sql("insert into audiogram(custid, date_created) values(@p0, 1700000000); select last_insert_rowid();", custid);
+                sql("delete from audiogram where id=3");
 
                 server.Stop();
                 Properties.Settings.Default.last_id = Convert.ToInt32(Properties.Settings.Default.Properties["last_id"].DefaultValue);
@@ -128,8 +129,8 @@ namespace Lanvotia.Tests
 
                 start_server();
                 new MainWindow().Show();
-                Assert.Equal(4, wait_last_id(4));
-                Assert.Equal(new[] { "1", "2", "3" }, received(3).Select(r => (string)r["agid"]));
+                Assert.Equal(5, wait_last_id(5));
+                Assert.Equal(new[] { "1", "2", "4" }, received(3).Select(r => (string)r["agid"]));
             }
             finally
             {
