@@ -709,14 +709,13 @@ namespace Lanvotia
             ARK.Memory amem = pProduct1.ScratchArrayToMemory(len, ref bin[0]);
             try
             {
-                // A failed burn is only traced. Unlike the other device calls, it is not shown on
-                // the status bar.
                 g_Prog.Burn(Ear, -1, amem, true);
 
             }
             catch (Exception e)
             {
                 Trace.WriteLine(e.Message);
+                MainWindow.pTopWindow.update_statusbar(2, e.Message);
             }
 
         }

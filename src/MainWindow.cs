@@ -951,6 +951,7 @@ namespace Lanvotia
             }
             else
             {
+                reader.Close();
                 return "";
             }
             // Added only when a row exists, because the empty case returned earlier.

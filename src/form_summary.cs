@@ -91,7 +91,7 @@ namespace Lanvotia
                 agid = Convert.ToInt32(cmd.ExecuteScalar());
             }
             MyConfig.current_agid = agid;
-            MainWindow.pTopWindow.update_statusbar(2, "验配记录已保存:" + agid);
+            MainWindow.pTopWindow.update_statusbar(1, "验配记录已保存:" + agid);
             MainWindow.pTopWindow.sync_aginfo(MyConfig.current_userid, agid);
         }
 
