@@ -1,17 +1,6 @@
-using System;
-using System.Windows.Forms;
-using System.Management;
-using Newtonsoft.Json.Linq;
-using Newtonsoft.Json;
-using System.Data.SQLite;
-using System.Net.Http;
-using System.Security.Cryptography;
 using System.Collections;
-using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using System.Security.Cryptography.X509Certificates;
-using DevComponents.DotNetBar;
 using System.Runtime.InteropServices;
 
 namespace ARK

@@ -1,12 +1,3 @@
-using System.Windows.Forms;
-using System.Data.SQLite;
-using System.Management;
-using System.Net.Http;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using DevComponents.DotNetBar;
-using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
 using System.Runtime.InteropServices;
 
 namespace Lanvotia
