@@ -148,8 +148,7 @@ namespace Lanvotia
             var jc = parsed[2];
             foreach (var obj in ja)
             {
-                int[] freq_val = new int[2];
-                freq_val = decode_part_ag_array(obj);
+                int[] freq_val = decode_part_ag_array(obj);
                 int freq_idx = freq_val[0];
                 int val_a = freq_val[1];
                 // The slot comes straight from the decoded frequency, so a frequency outside 0 to
@@ -162,8 +161,7 @@ namespace Lanvotia
             foreach (var obj in jb)
             {
 
-                int[] freq_val = new int[2];
-                freq_val = decode_part_ag_array(obj);
+                int[] freq_val = decode_part_ag_array(obj);
                 int freq_idx = freq_val[0];
                 int val_b = freq_val[1];
                 arr_ag_bcs[freq_idx] = val_b;
@@ -171,8 +169,7 @@ namespace Lanvotia
             foreach (var obj in jc)
             {
 
-                int[] freq_val = new int[2];
-                freq_val = decode_part_ag_array(obj);
+                int[] freq_val = decode_part_ag_array(obj);
                 int freq_idx = freq_val[0];
                 int val_uc = freq_val[1];
                 arr_ag_ucls[freq_idx] = val_uc;
@@ -213,8 +210,8 @@ namespace Lanvotia
             for (int i = 0; i < 13; i++)
             {
                 if (arr[i] <= -90) continue;
-                string strFreq = (Math.Round(i * 0.5, 1)).ToString() ?? "";
-                string strVal = (arr[i]).ToString() ?? "";
+                string strFreq = Math.Round(i * 0.5, 1).ToString();
+                string strVal = arr[i].ToString();
                 JArray parsed_freq_row = new JArray();
                 parsed_freq_row.Add(strFreq);
                 parsed_freq_row.Add(strVal);
@@ -478,9 +475,9 @@ namespace Lanvotia
         public void jh_open()
         {
 
-            // Opens only when the recorded state has underlying value 0; any other state leaves
-            // the programmer as it is.
-            if ((int)m_LastOp != 0)
+            // Opens only when the recorded state is OP_CLOSE; any other state leaves the
+            // programmer as it is.
+            if (m_LastOp != OP_STATE.OP_CLOSE)
                 return;
             // The foreground window handle is passed to the programmer as its owner window.
             IntPtr wndptr = GetForegroundWindow();
@@ -543,7 +540,7 @@ namespace Lanvotia
                     else mconstant = ARK.MemoryConstants.fResistor;
                     amem = pProduct.GetFull(mconstant);
 
-                    if(amem.Type == 0 && idx_resis<0)
+                    if(amem.Type == MemoryConstants.fResistor && idx_resis<0)
                     {
                         idx_resis = i;
                     }
@@ -765,7 +762,7 @@ namespace Lanvotia
 
 
             {
-                ARK.Parameters parms1 = (ARK.Parameters)g_Prod.ExtParameters;
+                ARK.Parameters parms1 = g_Prod.ExtParameters;
                 ARK.Parameters parms = g_Prod.IntParameters;
                 // Memory index -2 means the system (external) parameters. Any other index
                 // refreshes that audio memory's cache.
@@ -835,14 +832,14 @@ namespace Lanvotia
 
             // Taken before the call below, because GetControllerMemoryEx receives m_Control by
             // ref.
-            last_mem0 = (ARK.Memory)m_Control;
+            last_mem0 = m_Control;
 
             ARK.IProduct2 pProduct = (ARK.IProduct2)g_Prod;
             try
             {
                 IMemory ctrl_mem = pProduct.GetControllerMemoryEx(LocationConstants.fROMandRegisters, MemoryConstants.fControl, ref m_Control);
                 ARK.IMemory2 ctrl_mem2 = (ARK.IMemory2)ctrl_mem;
-                long len_diff = ((IMemory2)ctrl_mem2).Requests.Count;
+                long len_diff = ctrl_mem2.Requests.Count;
                 if (len_diff > 0)
                 {
                     g_Prog.Burn(Ear, m_ControlMemory, ctrl_mem2.Copy(copyTimings: true), true);
@@ -945,16 +942,7 @@ namespace Lanvotia
             try
             {
                 venture_product.FadeOutAudio(g_Prog, Ear, true);
-                int i = 0;
-
-                if (i == 0)
-                {
-                    rhythmProduct.SetupToneGenerator(amplitude, freq);
-                }
-                else
-                {
-                    rhythmProduct.SetupToneGenerator(amplitude, freq); 
-                }
+                rhythmProduct.SetupToneGenerator(amplitude, freq);
                 pProductUtil.EnableToneGenerator(g_Prog, Ear, true);
                 System.Threading.Thread.Sleep(seconds * 1000);
                         pProductUtil.EnableToneGenerator(g_Prog, Ear, false);
@@ -1066,37 +1054,23 @@ namespace Lanvotia
             jh_autofit("6.5 kHz", 6500, midtarget[11],  brange);
             jh_autofit("7 kHz", 7000, midtarget[11],  brange);
             jh_autofit("7.5 kHz", 7500, midtarget[11],  brange);
-
-
-            // The same 13 frequencies as the audiogram and the targets, in slot order.
-            int[] arr_freq_channels = new int[] { 125, 187, 250, 375, 500, 750, 1000, 1500, 2000, 3000, 4000, 6000, 8000 };
-            bool b8 = true;
         }
         /// <summary>
         /// HA系列的wdrc调节：遍历高频增益和低频增益的组合，
         /// 跳过压缩比达到4及以上或频响无效的组合，
         /// 取与目标曲线偏差最小的一组参数
         /// </summary>
-        private void jh_auto_wdrc_v3(double freq,int ch_num,int target_idx)
+        private void jh_auto_wdrc(double freq,int ch_num,int target_idx)
         {
             double current_llgain = 0;
             double current_hlgain = 0;
-            double current_llinpwr = 0;
-            double current_hus = 0;
-            long current_loss=0;
+            double current_lth = 0;
+            double current_uth = 0;
             
             int llgain_max = 0;
             int llgain_min = 0;
             int hlgain_max = 0;
             int hlgain_min = 0;
-            int uth_max = 0;
-            int uth_min = 0;
-            int current_llinpwr_idx = 0;
-            int current_hlgain_idx = 0;
-            int current_uth_idx = 0;
-            int current_llgain_idx = 0;
-            int llinpwr_max = 0;
-            int llinpwr_min = 0;
             string strhlgain = "hlgain" + ch_num.ToString();
             string strllgain = "llgain" + ch_num.ToString();
             string struth = "uth" + ch_num.ToString();
@@ -1112,21 +1086,21 @@ namespace Lanvotia
             // register steps.
             current_hlgain = Convert.ToDouble( MyConfig.get_paramlabel(pParam_hlgain));
             current_llgain = Convert.ToDouble(MyConfig.get_paramlabel(pParam_llgain));
-            current_hus=Convert.ToDouble(MyConfig.get_paramlabel(pParam_uth));
-            current_llinpwr =Convert.ToDouble( MyConfig.get_paramlabel(pParam_lth));
+            current_uth=Convert.ToDouble(MyConfig.get_paramlabel(pParam_uth));
+            current_lth =Convert.ToDouble( MyConfig.get_paramlabel(pParam_lth));
 
             hlgain_min = pParam_hlgain.Min;
             hlgain_max = pParam_hlgain.Max;
             llgain_min = pParam_llgain.Min;
             llgain_max = pParam_llgain.Max; 
-            double EPSILON = 10000000;
-            long llinpwr_optimized_val = pParam_hlgain.Value;
-            long hlgain_optimized_val = pParam_llgain.Value;
+            double min_loss = 10000000;
+            int hlgain_optimized_val = pParam_hlgain.Value;
+            int llgain_optimized_val = pParam_llgain.Value;
 
             // The knee spacing uth - lth stays fixed while the gains vary. Compression ratio =
             // delta / (delta + hlgain - llgain). For example, delta 30, hlgain 10 and llgain 25
             // give 30 / 15 = 2.
-            double lth_uth_delta = current_hus - current_llinpwr;
+            double lth_uth_delta = current_uth - current_lth;
             for (int i = hlgain_min; i <= hlgain_max; i++)
             {
                 pParam_hlgain.Value = i;
@@ -1148,14 +1122,12 @@ namespace Lanvotia
                     if (ret_framesvalid < 0)
                         continue;
                     double loss = calc_freq_loss(freq, target_idx);
- 
-                    double diff = loss;
                     // Every combination that passes the checks is compared with the best so far.
-                    if (diff < EPSILON)
+                    if (loss < min_loss)
                     {
-                        EPSILON = diff;
-                        llinpwr_optimized_val = i;
-                        hlgain_optimized_val = j;
+                        min_loss = loss;
+                        hlgain_optimized_val = i;
+                        llgain_optimized_val = j;
                     }
                 }
                
@@ -1164,8 +1136,8 @@ namespace Lanvotia
           
             // Writes back the best pair found. If no combination passed the checks, both
             // parameters get back the values they had before the search.
-            pParam_hlgain.Value = (int)llinpwr_optimized_val;
-            pParam_llgain.Value =(int)hlgain_optimized_val;
+            pParam_hlgain.Value = hlgain_optimized_val;
+            pParam_llgain.Value = llgain_optimized_val;
 
 
            
