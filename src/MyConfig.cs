@@ -139,8 +139,7 @@ namespace Lanvotia
             if (prm != null)
             {
                 System.Diagnostics.Trace.WriteLine("L28:" + prm.Name + " :" + prm.Value.ToString());
-                string txt = "";
-                txt = get_paramlabel(prm);
+                string txt = get_paramlabel(prm);
                 sliderctl.Text = txt + " " + prm.Units;
                 sliderctl.Minimum = prm.Min;
                 sliderctl.Maximum = prm.Max;
@@ -160,8 +159,7 @@ namespace Lanvotia
             if (prm != null)
             {
                 System.Diagnostics.Trace.WriteLine("L138:" + prm.Name + " :" + prm.Value.ToString());
-                string txt = "";
-                txt = get_paramlabel(prm);
+                string txt = get_paramlabel(prm);
                 ParameterConstants paramtype = prm.Type;
                 string unit = prm.Units;
                 int min = prm.Min;
@@ -219,8 +217,7 @@ namespace Lanvotia
             if (prm != null)
             {
                 System.Diagnostics.Trace.WriteLine("L138:" + prm.Name + " :" + prm.Value.ToString());
-                string txt = "";
-                txt = get_paramlabel(prm);
+                string txt = get_paramlabel(prm);
                 ParameterConstants paramtype = prm.Type;
                 string unit = prm.Units;
                 int min = prm.Min;
@@ -248,8 +245,7 @@ namespace Lanvotia
             }
                 
 
-            int arrlen = 13;
-            int[] fitted_diffs = {50,65,80 };
+            int[] input_levels = {50,65,80 };
             // Throws NullReferenceException when this ear has not been set up, unlike the
             // refresh_* helpers, which return early.
             HA3000 the_earobj = m_ear[earid];
@@ -258,11 +254,7 @@ namespace Lanvotia
             the_earobj.load_frgraph(current_memidx);
             string[] arrFrGraphs = the_earobj.arr_frgraphs;
 
-            string[] arrFreqs = new string[] { "125", "187", "250", "375", "500", "750", "1k", "1.5k", "2k", "3k", "4k", "6k", "8k" };
             string[] arrAgFreqs = the_earobj.arr_ag_freqs;
-            int[] furstdt = { 0, 2, 4, 5, 6, 7, 8, 10, 11, 12};
-            int[] arr_ag_ACs = the_earobj.arr_ag_acs;
-            int[] arr_ag_BCs = the_earobj.arr_ag_bcs;
             int[] arr_ag_UCLs = the_earobj.arr_ag_ucls;
 
             the_chart.Legends[0].Enabled = false;
@@ -350,7 +342,6 @@ namespace Lanvotia
 
             //50,65,80 db target curves
             string[] arrLabels2 = new string[] { "50 dB目标曲线", "65 dB目标曲线", "80 dB目标曲线" };
-            int[] furstlist = new int[] { 125,187,250,375,500,750,1000,1500,2000,3000,4000,6000,8000 };
             // Targets are recalculated before arr_target is read, so both drawings show values
             // based on the ear's present state.
             the_earobj.calc_target_array_fig6();
@@ -375,7 +366,7 @@ namespace Lanvotia
                     // Targets are stored as gain, so the input level (50, 65 or 80) is added to
                     // plot them as output level next to the actual curves; for example a target of
                     // 20 on the 65 dB curve is drawn at 85.
-                    yindex += fitted_diffs[j];
+                    yindex += input_levels[j];
                     // Target points sit on the primary X axis at half-unit steps: index 0 gives
                     // 0.0 and index 12 gives 6.0, so the 13 frequencies span the 0..6 axis range
                     // and every second point lines up with one of the 7 custom labels.
@@ -430,18 +421,12 @@ namespace Lanvotia
         public static void createGainPanel(Chart the_chart, int earid)
         {
 
-            int arrlen = 13;
-            int[] fitted_diffs = { 50, 65, 80 };
+            int[] input_levels = { 50, 65, 80 };
             HA3000 the_earobj = m_ear[earid];
             the_earobj.load_frgraph(current_memidx);
             string[] arrFrGraphs = the_earobj.arr_frgraphs;
 
-            string[] arrFreqs = new string[] { "125", "187", "250", "375", "500", "750", "1k", "1.5k", "2k", "3k", "4k", "6k", "8k" };
             string[] arrAgFreqs = the_earobj.arr_ag_freqs;
-            int[] furstdt = { 0, 2, 4, 5, 6, 7, 8, 10, 11, 12};
-            int[] arr_ag_ACs = the_earobj.arr_ag_acs;
-            int[] arr_ag_BCs = the_earobj.arr_ag_bcs;
-            int[] arr_ag_UCLs = the_earobj.arr_ag_ucls;
 
             the_chart.Legends[0].Enabled = false;
             the_chart.ChartAreas["ChartArea1"].AxisX2.IsMarginVisible = true;
@@ -516,7 +501,7 @@ namespace Lanvotia
                     double yindex = Convert.ToDouble(contents[i]);
                     // Subtracting the input level turns output readings into gain; for example 95
                     // on the 65 dB curve becomes 30.
-                    yindex -= fitted_diffs[j];
+                    yindex -= input_levels[j];
                     the_chart.Series[j].Points.Add(new DataPoint(xindex, yindex));
                 }
             }
@@ -524,7 +509,6 @@ namespace Lanvotia
 
             //50,65,80 db target curves
             string[] arrLabels2 = new string[] { "50 dB目标曲线", "65 dB目标曲线", "80 dB目标曲线" };
-            int[] furstlist = new int[] { 125, 187, 250, 375, 500, 750, 1000, 1500, 2000, 3000, 4000, 6000, 8000 };
             the_earobj.calc_target_array_fig6();
 
 
@@ -571,18 +555,12 @@ namespace Lanvotia
         public static void createNoisePanel(Chart the_chart, int earid)
         {
 
-            
-            int[] fitted_diffs = { 50, 65, 80 };
+
             HA3000 the_earobj = m_ear[earid];
             the_earobj.load_noisegraph(current_memidx);
             string[] arrNoiseGraphs = the_earobj.arr_noisegraphs;
 
-            string[] arrFreqs = new string[] { "125", "187", "250", "375", "500", "750", "1k", "1.5k", "2k", "3k", "4k", "6k", "8k" };
             string[] arrAgFreqs = the_earobj.arr_ag_freqs;
-            int[] furstdt = { 0, 2, 4, 5, 6, 7, 8, 10, 11, 12};
-            int[] arr_ag_ACs = the_earobj.arr_ag_acs;
-            int[] arr_ag_BCs = the_earobj.arr_ag_bcs;
-            int[] arr_ag_UCLs = the_earobj.arr_ag_ucls;
 
             the_chart.Legends[0].Enabled = false;
             the_chart.ChartAreas["ChartArea1"].AxisX2.IsMarginVisible = true;
