@@ -1,4 +1,3 @@
-using Lanvotia;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -66,7 +65,7 @@ namespace Lanvotia
             this.chk_80db.Checked = MyConfig.arr_Curve_enabled[2];
         }
 
-        private void form_memory2_Load(object sender, EventArgs e)
+        private void form_memory_Load(object sender, EventArgs e)
         {
             this.reload_page();
         }
@@ -123,8 +122,6 @@ namespace Lanvotia
 
         public void createTable(TableLayoutPanel the_table, int earid)
         {
-            int columnCount = the_table.ColumnCount;
-            int rowCount = the_table.RowCount;
             // Six program rows per ear, although the tables reserve 8 rows.
             int mem_count = 6;
             HA3000 ha = MyConfig.m_ear[earid];
@@ -150,25 +147,25 @@ namespace Lanvotia
                 combox.TextChanged += this.combo_TextChanged;
                 the_table.Controls.Add(combox, 1, i);
                 str = "btn_default_" + earid.ToString() + "_mem_" + i.ToString();
-                Button button2 = new Button();
-                button2.Name = str;
-                button2.Text = "默认";
-                button2.Click += this.btn_Click;
-                the_table.Controls.Add(button2, 2, i);
+                Button button = new Button();
+                button.Name = str;
+                button.Text = "默认";
+                button.Click += this.btn_Click;
+                the_table.Controls.Add(button, 2, i);
 
                 str = "btn_copy_" + earid.ToString() + "_mem_" + i.ToString();
-                button2 = new Button();
-                button2.Name = str;
-                button2.Text = "复制";
-                button2.Click += this.btn_Click;
-                the_table.Controls.Add(button2, 3, i);
+                button = new Button();
+                button.Name = str;
+                button.Text = "复制";
+                button.Click += this.btn_Click;
+                the_table.Controls.Add(button, 3, i);
 
                 str = "btn_paste_" + earid.ToString() + "_mem_" + i.ToString();
-                button2 = new Button();
-                button2.Name = str;
-                button2.Text = "粘贴";
-                button2.Click += this.btn_Click;
-                the_table.Controls.Add(button2, 4, i);
+                button = new Button();
+                button.Name = str;
+                button.Text = "粘贴";
+                button.Click += this.btn_Click;
+                the_table.Controls.Add(button, 4, i);
             }
         }
 
@@ -179,10 +176,7 @@ namespace Lanvotia
             // Button names follow "btn_<action>_<earid>_mem_<idx>". For example,
             // "btn_copy_1_mem_3" splits into action "copy", ear 1 and program 3. Both the prefix
             // and the action must stay free of '_', or the indexes shift.
-            string[] arrayRet = name.Split(new char[]
-            {
-                '_'
-            });
+            string[] arrayRet = name.Split('_');
             string action = arrayRet[1];
             int earid = Convert.ToInt32(arrayRet[2]);
             int mem_idx = Convert.ToInt32(arrayRet[4]);
@@ -208,17 +202,7 @@ namespace Lanvotia
                     MessageBox.Show("请选择不同的两个应用程序之间复制");
                     return;
                 }
-                string message = string.Concat(new object[]
-                {
-                    "将要复制应用程序的参数，从",
-                    this.src_ear,
-                    ":程序",
-                    this.src_mem_idx,
-                    " 到",
-                    this.dst_ear,
-                    ":程序",
-                    this.dst_mem_idx
-                });
+                string message = "将要复制应用程序的参数，从" + this.src_ear + ":程序" + this.src_mem_idx + " 到" + this.dst_ear + ":程序" + this.dst_mem_idx;
                 if(MessageBox.Show(message, "", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     // The length comes from the source, so the destination array must be at least
@@ -267,7 +251,7 @@ namespace Lanvotia
                     // Parameters with an empty name are not written.
                     if(haparameter.name != "")
                     {
-                        MyConfig.m_ear[earid].save_prameter_ha(mem_idx, haparameter.name, (int)haparameter.param_value);
+                        MyConfig.m_ear[earid].save_prameter_ha(mem_idx, haparameter.name, haparameter.param_value);
                     }
                 }
                 MyConfig.m_ear[earid].jh_writeone(mem_idx);
@@ -280,10 +264,7 @@ namespace Lanvotia
         {
             ComboBox comboBox = (ComboBox)sender;
             string name = comboBox.Name;
-            string[] arrayRet = name.Split(new char[]
-            {
-                '_'
-            });
+            string[] arrayRet = name.Split('_');
             // Combo names follow "combox_<earid>_mem_<idx>". For example, "combox_0_mem_5" gives
             // ear 0 and program 5.
             int earid = Convert.ToInt32(arrayRet[1]);
@@ -301,85 +282,71 @@ namespace Lanvotia
         /// </summary>
         private void parse_ids_fromxml()
         {
-            HAMemory[] array = new HAMemory[8];
             HAMemory hamemory = new HAMemory();
-            string text = Environment.CurrentDirectory + "/ids/PX 1 M CIC.ids";
+            string path = Environment.CurrentDirectory + "/ids/PX 1 M CIC.ids";
             XmlDocument xmlDocument = new XmlDocument();
             // With no resolver, external DTDs and entities are not fetched while loading.
             xmlDocument.XmlResolver = null;
             try
             {
-                xmlDocument.Load(text);
+                xmlDocument.Load(path);
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
                 return;
             }
-            XmlNodeList xmlNodeList = xmlDocument.SelectNodes("/idsconfig/memory");
-            if(xmlNodeList != null)
+            XmlNodeList memoryNodes = xmlDocument.SelectNodes("/idsconfig/memory");
+            if(memoryNodes != null)
             {
-                foreach(XmlNode memoryNode in xmlNodeList)
+                foreach(XmlNode memoryNode in memoryNodes)
                 {
-                    XmlNode xmlNode = memoryNode;
-                    string value = xmlNode.Attributes["number"].Value;
-                    string value2 = xmlNode.Attributes["valid"].Value;
+                    string number = memoryNode.Attributes["number"].Value;
+                    string valid = memoryNode.Attributes["valid"].Value;
                     // "number" indexes an 8-slot array, so it must be 0..7.
-                    int mem_idx = Convert.ToInt16(value);
+                    int mem_idx = Convert.ToInt16(number);
                     this.arr_mems_xml[mem_idx] = new HAMemory();
                     this.arr_mems_xml[mem_idx].mem_idx = mem_idx;
                     this.arr_mems_xml[mem_idx].arr_parameters = null;
                     int param_count = 0;
                     // At most 1024 parameters per memory node fit in this array.
                     HAParameter[] parameters = new HAParameter[1024];
-                    XmlNodeList childNodes = xmlNode.ChildNodes;
+                    XmlNodeList childNodes = memoryNode.ChildNodes;
                     if(childNodes != null)
                     {
                         foreach (XmlNode paramNode in childNodes)
                         {
-                            XmlNode xmlNode2 = paramNode;
-                            string value3 = xmlNode2.Attributes["name"].Value;
-                            string value4 = xmlNode2.Attributes["value"].Value;
-                            int param_value = Convert.ToInt32(value4);
+                            string param_name = paramNode.Attributes["name"].Value;
+                            int param_value = Convert.ToInt32(paramNode.Attributes["value"].Value);
                             HAParameter haparameter = new HAParameter();
-                            haparameter.name = value3;
+                            haparameter.name = param_name;
                             haparameter.param_value = param_value;
                             parameters[param_count] = haparameter;
-                            Trace.WriteLine(string.Concat(new object[]
-                            {
-                                "idx:",
-                                mem_idx,
-                                ",",
-                                value3,
-                                "=>",
-                                param_value
-                            }));
+                            Trace.WriteLine("idx:" + mem_idx + "," + param_name + "=>" + param_value);
                             param_count++;
                         }
                     }
                     this.arr_mems_xml[mem_idx].arr_parameters = parameters;
                 }
             }
-            XmlNodeList xmlNodeList2 = xmlDocument.SelectNodes("/idsconfig/extparams");
-            if(xmlNodeList2 != null)
+            XmlNodeList extNodes = xmlDocument.SelectNodes("/idsconfig/extparams");
+            if(extNodes != null)
             {
                 // Only the first extparams node is read.
-                XmlNode xmlNode3 = xmlNodeList2[0];
+                XmlNode extparamsNode = extNodes[0];
                 hamemory.mem_idx = -2;
                 hamemory.arr_parameters = null;
                 int ext_count = 0;
                 HAParameter[] ext_parameters = new HAParameter[1024];
-                XmlNodeList childNodes2 = xmlNode3.ChildNodes;
+                XmlNodeList childNodes2 = extparamsNode.ChildNodes;
                 if(childNodes2 != null)
                 {
                     foreach (XmlNode extNode in childNodes2)
                     {
-                        XmlNode xmlNode4 = extNode;
-                        string value5 = xmlNode4.Attributes["name"].Value;
-                        string value6 = xmlNode4.Attributes["value"].Value;
-                        int ext_value = Convert.ToInt32(value6);
+                        string ext_name = extNode.Attributes["name"].Value;
+                        int ext_value = Convert.ToInt32(extNode.Attributes["value"].Value);
                         HAParameter haparameter2 = new HAParameter();
-                        haparameter2.name = value5;
+                        haparameter2.name = ext_name;
                         haparameter2.param_value = ext_value;
                         ext_parameters[ext_count] = haparameter2;
                         ext_count++;
@@ -779,7 +746,7 @@ namespace Lanvotia
             base.Controls.Add(this.splitContainer1);
             base.Name = "form_memory";
             this.Text = "form_memory";
-            base.Load += this.form_memory2_Load;
+            base.Load += this.form_memory_Load;
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.tableLayoutPanel1.ResumeLayout(false);
