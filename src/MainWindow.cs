@@ -465,7 +465,7 @@ namespace Lanvotia
 
             // The memory box and save button are enabled only while the ear's last operation is
             // OP_INIT.
-            bool is_done = (m_ha.m_LastOp == OP_STATE.OP_INIT ? true : false);
+            bool is_done = m_ha.m_LastOp == OP_STATE.OP_INIT;
 
             if (earid == 1)
             {

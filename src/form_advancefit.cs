@@ -271,12 +271,12 @@ namespace Lanvotia
 
                 
                 int i = e.HitTestResult.PointIndex;
-                System.Windows.Forms.DataVisualization.Charting.Series datapoint = e.HitTestResult.Series;
-                System.Windows.Forms.DataVisualization.Charting.DataPoint dp = datapoint.Points[i];
-                string curvename = datapoint.Name;
+                System.Windows.Forms.DataVisualization.Charting.Series series = e.HitTestResult.Series;
+                System.Windows.Forms.DataVisualization.Charting.DataPoint dp = series.Points[i];
+                string curvename = series.Name;
                 string sfreq = "";
              
-                if (datapoint.XAxisType == System.Windows.Forms.DataVisualization.Charting.AxisType.Primary)
+                if (series.XAxisType == System.Windows.Forms.DataVisualization.Charting.AxisType.Primary)
                 {
                     // On the primary axis XValue moves in half-octave steps of 0.5 from 0 to 6.
                     // Doubling it indexes this 13-entry table, e.g. XValue 3 gives index 6, which

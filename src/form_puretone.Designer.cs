@@ -87,7 +87,7 @@ namespace Lanvotia
             this.btn_playtone.TabIndex = 8;
             this.btn_playtone.Text = "播放";
             this.btn_playtone.UseVisualStyleBackColor = true;
-            this.btn_playtone.Click += new System.EventHandler(this.button3_Click);
+            this.btn_playtone.Click += new System.EventHandler(this.btn_playtone_Click);
             // 
             // btn_save
             // 

@@ -73,15 +73,12 @@ namespace Lanvotia
         {
             int freq_id = cb_freq.SelectedIndex;
 
-            int inc = 0;
             int max = 0;
-            int min = -140;
 
             int ref_v = arr_ag_dbv[freq_id];
 
          
 
-            inc = min - ref_v;
             int dbmax = max - ref_v;
             int dbmin = -10;
 
@@ -92,7 +89,7 @@ namespace Lanvotia
             slider1.Maximum = dbmax;
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void btn_playtone_Click(object sender, EventArgs e)
         {
             HA3000 ha = MyConfig.m_ear[earid];
             
