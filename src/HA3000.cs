@@ -117,7 +117,7 @@ namespace Lanvotia
         /// </summary>
         public void parse_memenv_string(string str)
         {
-            string[] arr = str.Split(new char[] { '|' });
+            string[] arr = str.Split('|');
             int arrlen = arr.Length;
            
             for (int i = 0; i < 8; i++)

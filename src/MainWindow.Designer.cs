@@ -266,7 +266,7 @@ namespace Lanvotia
             this.btn_detectha.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btn_detectha.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.btn_detectha.UseVisualStyleBackColor = false;
-            this.btn_detectha.Click += new System.EventHandler(this.button1_Click);
+            this.btn_detectha.Click += new System.EventHandler(this.btn_detectha_Click);
             // 
             // panelMain
             // 

@@ -416,7 +416,7 @@ namespace Lanvotia
 
 
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btn_detectha_Click(object sender, EventArgs e)
         {
             form_register f = new form_register();
             if (!f.check_license())
